@@ -62,6 +62,8 @@ namespace RevisionBackup
 
       textBoxTarget.Text = config.targetPath;
 
+      // startWatching's worker Invokes on this form, which fails while the handle doesn't exist.
+      this.CreateHandle();
       if( config.startOnLoad )
       {
         startWatching();
@@ -387,7 +389,7 @@ namespace RevisionBackup
     {
       Uri parentUri = new Uri(parent + @"\");
       Uri filepathUri = new Uri(filepath);
-      string relativeUri = parentUri.MakeRelativeUri(filepathUri).ToString();
+      string relativeUri = Uri.UnescapeDataString(parentUri.MakeRelativeUri(filepathUri).ToString());
       relativeUri = relativeUri.Replace("/", @"\");
 
       return relativeUri;
