@@ -464,6 +464,8 @@ namespace RevisionBackup
     public void loadConfig()
     {
       config.loadPref();
+      this.StartPosition = FormStartPosition.Manual;
+      this.Location = new System.Drawing.Point(config.x, config.y);
     }
     #endregion
 
@@ -479,7 +481,12 @@ namespace RevisionBackup
       else
       {
         e.Cancel = false;
-        Application.Exit();
+        // Application.Exit itself closes the form with ApplicationExitCall: calling it again there
+        // recurses without end under Mono.
+        if( e.CloseReason != CloseReason.ApplicationExitCall )
+        {
+          Application.Exit();
+        }
       }
     }
 

@@ -75,6 +75,7 @@ namespace RevisionBackup
     {
       // アプリの終了時に通知領域からアイコンを消す
       notifyIcon1.Visible = false;
+      form1.save();
     }
 
     void PreferencesMenuItem_Click(object sender, EventArgs e)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -176,6 +177,45 @@ public class FileListWindowTests : AppTest
     Assert.That(form.fileListWindow.Visible);
     Assert.That(list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text), Is.EqualTo(new[] { "a_1.txt", "b_1.txt" }));
     Assert.That(list.Items[0].Text, Is.EqualTo(Path.Combine(target, "a.txt")));
+  }
+}
+
+public class SettingsTests : AppTest
+{
+  [Test]
+  public void settingsSavedAtExitComeBackAtTheNextStart()
+  {
+    System.Windows.Forms.Timer exit = new System.Windows.Forms.Timer();
+    exit.Tick += delegate
+    {
+      exit.Dispose();
+      config.targetPath = target;
+      config.backupPath = backup;
+      config.maxRevisions = 4;
+      config.watchSubDirectory = false;
+      config.startOnLoad = true;
+      config.allowedFileListEnabled = true;
+      config.allowedFileList = new List<string> { "*.txt", "*.md" };
+      config.deniedFileListEnabled = false;
+      config.deniedFileList = new List<string> { "*.bak" };
+      config.ownerForm.Location = new Point(120, 80);
+      Application.Exit();
+    };
+    exit.Start();
+    Application.Run(new MyNotifyIcon());
+    newConfig();
+
+    Form1 form = new Form1();
+
+    Assert.That(form.Location, Is.EqualTo(new Point(120, 80)));
+    Assert.That(config.targetPath, Is.EqualTo(target));
+    Assert.That(config.backupPath, Is.EqualTo(backup));
+    Assert.That(config.maxRevisions, Is.EqualTo(4));
+    Assert.That(config.watchSubDirectory, Is.False);
+    Assert.That(config.allowedFileList, Is.EqualTo(new[] { "*.txt", "*.md" }));
+    Assert.That(config.deniedFileListEnabled, Is.False);
+    Assert.That(config.deniedFileList, Is.EqualTo(new[] { "*.tmp" }), "a disabled deny list keeps the default");
+    pumpUntil(() => control<Button>(form, "buttonStop").Enabled);
   }
 }
 
