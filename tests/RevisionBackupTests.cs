@@ -222,7 +222,7 @@ public class SettingsTests : AppTest
 public class RuleTests
 {
   [Test]
-  public void wildCardPatternsMatchAnywhereInTheName()
+  public void wildCardListMatchesAnyPatternAndEscapesRegexCharacters()
   {
     List<string> filters = new List<string> { "*.bak", "*.tmp" };
     Assert.That(Form1.listWildCardMatch("work.tmp", filters));
