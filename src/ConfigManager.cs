@@ -194,19 +194,14 @@ namespace RevisionBackup {
 						XmlElement deny = (XmlElement)pref.GetElementsByTagName("deny").Item(0);
 						ConfigManager.getInstance().allowedFileListEnabled = Boolean.Parse( allow.GetAttribute("enabled") );
 						ConfigManager.getInstance().deniedFileListEnabled = Boolean.Parse( deny.GetAttribute("enabled") );
-						// A list is replaced only when its enabled flag is true; a disabled list
-						// keeps whatever it held before, such as the default "*.tmp" deny entry.
-						if( ConfigManager.getInstance().allowedFileListEnabled ){
-							// Lines are split on "\n" after turning "\r\n" into "\n", so both line
-							// endings read the same; an empty CDATA gives a list holding one empty
-							// string.
-							ConfigManager.getInstance().allowedFileList = new List<string>(
-								allow.InnerText.Replace("\r\n", "\n").Split('\n').Select(s => s.Trim()));
-						}
-						if( ConfigManager.getInstance().deniedFileListEnabled ){
-							ConfigManager.getInstance().deniedFileList = new List<string>(
-								deny.InnerText.Replace("\r\n", "\n").Split('\n').Select(s => s.Trim()));
-						}
+						// Both lists are read whether or not they are enabled, so a disabled list
+						// keeps the user's patterns. Lines are split on "\n" after turning "\r\n"
+						// into "\n", so both line endings read the same; an empty CDATA gives a list
+						// holding one empty string.
+						ConfigManager.getInstance().allowedFileList = new List<string>(
+							allow.InnerText.Replace("\r\n", "\n").Split('\n').Select(s => s.Trim()));
+						ConfigManager.getInstance().deniedFileList = new List<string>(
+							deny.InnerText.Replace("\r\n", "\n").Split('\n').Select(s => s.Trim()));
 						break;
 				}
 			}

@@ -563,6 +563,7 @@ namespace RevisionBackup
           else
           {
             MessageBox.Show("無効なバックアップ保管フォルダーです。", "Error");
+            dlg.Dispose();
             return;
           }
         }
@@ -577,25 +578,25 @@ namespace RevisionBackup
         if( dlg.checkBoxAllowedFile.Checked )
         {
           config.allowedFileListEnabled = true;
-          config.allowedFileList.Clear();
-          // Each line becomes one pattern. A trailing newline leaves an empty entry, and an empty
-          // pattern matches every name.
-          config.allowedFileList = dlg.textBoxAllowedFile.Text.Replace("\r\n", "\n").Split('\n').ToList<string>();
         }
         else
         {
           config.allowedFileListEnabled = false;
         }
+        // A disabled list keeps its edited patterns too. Each line becomes one pattern. A trailing
+        // newline leaves an empty entry, and an empty pattern matches every name.
+        config.allowedFileList.Clear();
+        config.allowedFileList = dlg.textBoxAllowedFile.Text.Replace("\r\n", "\n").Split('\n').ToList<string>();
         if( dlg.checkBoxDeniedFile.Checked )
         {
           config.deniedFileListEnabled = true;
-          config.deniedFileList.Clear();
-          config.deniedFileList = dlg.textBoxDeniedFile.Text.Replace("\r\n", "\n").Split('\n').ToList<string>();
         }
         else
         {
           config.deniedFileListEnabled = false;
         }
+        config.deniedFileList.Clear();
+        config.deniedFileList = dlg.textBoxDeniedFile.Text.Replace("\r\n", "\n").Split('\n').ToList<string>();
 
         if( dlg.checkBoxHideOnLoad.Checked )
         {

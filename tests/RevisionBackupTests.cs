@@ -115,6 +115,8 @@ public class PreferencesTests : AppTest
       dlg.numericUpDownMaxRevisions.Value = 7;
       dlg.checkBoxSkipHiddenFile.Checked = false;
       dlg.textBoxDeniedFile.Text = "*.bak\r\n*.tmp";
+      dlg.checkBoxAllowedFile.Checked = false;
+      dlg.textBoxAllowedFile.Text = "*.txt\r\n*.csv";
       control<Button>(dlg, "buttonOK").PerformClick();
     });
     form.showPreferencesDialog();
@@ -125,6 +127,8 @@ public class PreferencesTests : AppTest
     Assert.That(config.maxRevisions, Is.EqualTo(7));
     Assert.That(config.ignoreHiddenFile, Is.False);
     Assert.That(config.deniedFileList, Is.EqualTo(new[] { "*.bak", "*.tmp" }));
+    Assert.That(config.allowedFileListEnabled, Is.False);
+    Assert.That(config.allowedFileList, Is.EqualTo(new[] { "*.txt", "*.csv" }), "a disabled list keeps its edits");
     Assert.That(File.ReadAllText(settingsFile), Does.Contain("<maxRevisions value=\"7\" />").And.Contain("*.bak\n*.tmp"));
   }
 
@@ -194,6 +198,7 @@ public class SettingsTests : AppTest
       config.maxRevisions = 4;
       config.watchSubDirectory = false;
       config.startOnLoad = true;
+      config.hideOnLoad = true;
       config.allowedFileListEnabled = true;
       config.allowedFileList = new List<string> { "*.txt", "*.md" };
       config.deniedFileListEnabled = false;
@@ -214,7 +219,7 @@ public class SettingsTests : AppTest
     Assert.That(config.watchSubDirectory, Is.False);
     Assert.That(config.allowedFileList, Is.EqualTo(new[] { "*.txt", "*.md" }));
     Assert.That(config.deniedFileListEnabled, Is.False);
-    Assert.That(config.deniedFileList, Is.EqualTo(new[] { "*.tmp" }), "a disabled deny list keeps the default");
+    Assert.That(config.deniedFileList, Is.EqualTo(new[] { "*.bak" }), "a disabled deny list keeps its patterns");
     pumpUntil(() => control<Button>(form, "buttonStop").Enabled);
   }
 }
