@@ -578,6 +578,7 @@ namespace RevisionBackup
         if( dlg.checkBoxAllowedFile.Checked )
         {
           config.allowedFileListEnabled = true;
+          config.allowedFileList.Clear();
         }
         else
         {
@@ -585,17 +586,16 @@ namespace RevisionBackup
         }
         // A disabled list keeps its edited patterns too. Each line becomes one pattern. A trailing
         // newline leaves an empty entry, and an empty pattern matches every name.
-        config.allowedFileList.Clear();
         config.allowedFileList = dlg.textBoxAllowedFile.Text.Replace("\r\n", "\n").Split('\n').ToList<string>();
         if( dlg.checkBoxDeniedFile.Checked )
         {
           config.deniedFileListEnabled = true;
+          config.deniedFileList.Clear();
         }
         else
         {
           config.deniedFileListEnabled = false;
         }
-        config.deniedFileList.Clear();
         config.deniedFileList = dlg.textBoxDeniedFile.Text.Replace("\r\n", "\n").Split('\n').ToList<string>();
 
         if( dlg.checkBoxHideOnLoad.Checked )
