@@ -69,7 +69,7 @@ namespace RevisionBackup {
 
 			XmlElement maxRev = xd.CreateElement("maxRevisions");
 			XmlElement ignoreHidden = xd.CreateElement("ignoreHiddenFile");
-			XmlElement hadSub = xd.CreateElement("watchSubDir");
+			XmlElement watchSubDir = xd.CreateElement("watchSubDir");
 
 			XmlElement startOnLoad = xd.CreateElement("startOnLoad");
             XmlElement hideOnLoad = xd.CreateElement("hideOnLoad");
@@ -92,7 +92,7 @@ namespace RevisionBackup {
 
 			maxRev.SetAttribute("value", ConfigManager.getInstance().maxRevisions.ToString());
 			ignoreHidden.SetAttribute("value", ConfigManager.getInstance().ignoreHiddenFile.ToString());
-			hadSub.SetAttribute("value", ConfigManager.getInstance().watchSubDirectory.ToString());
+			watchSubDir.SetAttribute("value", ConfigManager.getInstance().watchSubDirectory.ToString());
 
 			startOnLoad.SetAttribute("value", ConfigManager.getInstance().startOnLoad.ToString());
 			hideOnLoad.SetAttribute("value", ConfigManager.getInstance().hideOnLoad.ToString());
@@ -104,7 +104,7 @@ namespace RevisionBackup {
 
 			prefs.AppendChild(maxRev);
 			prefs.AppendChild(ignoreHidden);
-			prefs.AppendChild(hadSub);
+			prefs.AppendChild(watchSubDir);
 
 			prefs.AppendChild(startOnLoad);
 			prefs.AppendChild(hideOnLoad);
@@ -265,8 +265,8 @@ namespace RevisionBackup {
 		 * バックアップの状態を読み込む.
 		 */
 		public List<FileDetail> loadBackup() {
-			string backupPath = Path.Combine(this.backupPath, "backup.xml");
-			if( !File.Exists(backupPath) ) {
+			string backupFile = Path.Combine(this.backupPath, "backup.xml");
+			if( !File.Exists(backupFile) ) {
 				return new List<FileDetail>();
 			}
 			List<FileDetail> list = new List<FileDetail>();
@@ -274,7 +274,7 @@ namespace RevisionBackup {
 			XmlDocument xd = new XmlDocument();
 			xd.XmlResolver = null;
 			// Unlike loadPref, a parse failure here is not caught and reaches the caller.
-			xd.Load(backupPath);
+			xd.Load(backupFile);
 			
 			XmlElement data = (XmlElement)xd.GetElementsByTagName("data").Item(0);
 			// A document with no data or files element makes these lookups return null, and the
