@@ -21,9 +21,9 @@ namespace RevisionBackup
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
       this.textBoxTarget = new System.Windows.Forms.TextBox();
       this.listBoxLog = new System.Windows.Forms.ListBox();
-      this.label3 = new System.Windows.Forms.Label();
+      this.labelLog = new System.Windows.Forms.Label();
       this.buttonPreferences = new System.Windows.Forms.Button();
-      this.button1 = new System.Windows.Forms.Button();
+      this.buttonFileList = new System.Windows.Forms.Button();
       this.buttonStop = new System.Windows.Forms.Button();
       this.buttonStart = new System.Windows.Forms.Button();
       this.buttonTarget = new System.Windows.Forms.Button();
@@ -60,15 +60,15 @@ namespace RevisionBackup
       this.listBoxLog.Size = new System.Drawing.Size(360, 160);
       this.listBoxLog.TabIndex = 13;
       // 
-      // label3
+      // labelLog
       // 
-      this.label3.AutoSize = true;
-      this.label3.Location = new System.Drawing.Point(13, 115);
-      this.label3.Name = "label3";
-      this.label3.Size = new System.Drawing.Size(29, 12);
-      this.label3.TabIndex = 14;
-      this.label3.Text = "Log: ";
-      this.label3.Click += new System.EventHandler(this.label3_Click);
+      this.labelLog.AutoSize = true;
+      this.labelLog.Location = new System.Drawing.Point(13, 115);
+      this.labelLog.Name = "labelLog";
+      this.labelLog.Size = new System.Drawing.Size(29, 12);
+      this.labelLog.TabIndex = 14;
+      this.labelLog.Text = "Log: ";
+      this.labelLog.Click += new System.EventHandler(this.labelLog_Click);
       // 
       // buttonPreferences
       // 
@@ -81,16 +81,16 @@ namespace RevisionBackup
       this.buttonPreferences.UseVisualStyleBackColor = true;
       this.buttonPreferences.Click += new System.EventHandler(this.buttonPreferences_Click);
       // 
-      // button1
+      // buttonFileList
       // 
-      this.button1.Image = global::RevisionBackup.Properties.Resources.FileGroup_10135_16x;
-      this.button1.Location = new System.Drawing.Point(306, 78);
-      this.button1.Name = "button1";
-      this.button1.Size = new System.Drawing.Size(30, 30);
-      this.button1.TabIndex = 15;
-      this.toolTip1.SetToolTip(this.button1, "バックアップ一覧");
-      this.button1.UseVisualStyleBackColor = true;
-      this.button1.Click += new System.EventHandler(this.button1_Click);
+      this.buttonFileList.Image = global::RevisionBackup.Properties.Resources.FileGroup_10135_16x;
+      this.buttonFileList.Location = new System.Drawing.Point(306, 78);
+      this.buttonFileList.Name = "buttonFileList";
+      this.buttonFileList.Size = new System.Drawing.Size(30, 30);
+      this.buttonFileList.TabIndex = 15;
+      this.toolTip1.SetToolTip(this.buttonFileList, "バックアップ一覧");
+      this.buttonFileList.UseVisualStyleBackColor = true;
+      this.buttonFileList.Click += new System.EventHandler(this.buttonFileList_Click);
       // 
       // buttonStop
       // 
@@ -192,8 +192,8 @@ namespace RevisionBackup
       this.Controls.Add(this.labelStatus);
       this.Controls.Add(this.groupBox1);
       this.Controls.Add(this.buttonPreferences);
-      this.Controls.Add(this.button1);
-      this.Controls.Add(this.label3);
+      this.Controls.Add(this.buttonFileList);
+      this.Controls.Add(this.labelLog);
       this.Controls.Add(this.listBoxLog);
       this.Controls.Add(this.buttonStop);
       this.Controls.Add(this.buttonStart);
@@ -218,8 +218,8 @@ namespace RevisionBackup
     private System.Windows.Forms.Button buttonStop;
     private System.Windows.Forms.TextBox textBoxTarget;
     private System.Windows.Forms.ListBox listBoxLog;
-    private System.Windows.Forms.Label label3;
-    private System.Windows.Forms.Button button1;
+    private System.Windows.Forms.Label labelLog;
+    private System.Windows.Forms.Button buttonFileList;
     private System.Windows.Forms.Button buttonPreferences;
     private System.Windows.Forms.GroupBox groupBox1;
     private System.Windows.Forms.ToolTip toolTip1;

@@ -432,7 +432,7 @@ namespace RevisionBackup
     }
 
 
-    private void button1_Click(object sender, EventArgs e)
+    private void buttonFileList_Click(object sender, EventArgs e)
     {
       fileListWindow.Activate();
       fileListWindow.Show();
@@ -689,7 +689,7 @@ namespace RevisionBackup
       return false;
     }
 
-    private void label3_Click(object sender, EventArgs e)
+    private void labelLog_Click(object sender, EventArgs e)
     {
 
     }

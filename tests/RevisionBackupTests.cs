@@ -171,7 +171,7 @@ public class FileListWindowTests : AppTest
     newConfig();
     config.backupPath = backup;
     Form1 form = new Form1();
-    Button listButton = control<Button>(form, "button1");
+    Button listButton = control<Button>(form, "buttonFileList");
 
     listButton.PerformClick();
     form.fileListWindow.Close();
