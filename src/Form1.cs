@@ -231,7 +231,7 @@ namespace RevisionBackup
       watcher.Filter = "";
       // Makes Changed, Created and Renamed run on the UI thread, which keeps fileStack
       // single-threaded.
-      watcher.SynchronizingObject = (ISynchronizeInvoke)this;
+      watcher.SynchronizingObject = this;
 
       watcher.IncludeSubdirectories = config.watchSubDirectory;
 

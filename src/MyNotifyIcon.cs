@@ -49,7 +49,7 @@ namespace RevisionBackup
 
       PreferencesMenuItem = new ToolStripMenuItem();
       PreferencesMenuItem.Text = "環境設定";
-      PreferencesMenuItem.Click += new EventHandler(PreferencesMenuItem_Click);;
+      PreferencesMenuItem.Click += new EventHandler(PreferencesMenuItem_Click);
 
       ExitMenuItem = new ToolStripMenuItem();
       ExitMenuItem.Text = "終了";
